@@ -1,0 +1,5 @@
+internal sealed class Program {
+    internal static void Main() {
+        _SmallBasicProgram._Main();
+    }
+}
