@@ -61,9 +61,9 @@ internal sealed class _SmallBasicProgram {
                 if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonX <= windowPadding))) {
                     sign = (Microsoft.SmallBasic.Library.Primitive)1d;
                 }
-                // The right bound is a quarter of the width, minus the padding. For example, a
-                // width of 640 gives 160 - 50 = 110.
-                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonX >= graphicsWindowWidth / (Microsoft.SmallBasic.Library.Primitive)4d - windowPadding))) {
+                // The right bound is the width minus the padding. For example, a width of 640 gives
+                // 640 - 50 = 590.
+                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((balloonX >= graphicsWindowWidth - windowPadding))) {
                     sign = -(Microsoft.SmallBasic.Library.Primitive)1d;
                 }
                 balloonDeltaX = sign * balloonSpeed;
@@ -84,8 +84,7 @@ internal sealed class _SmallBasicProgram {
         // Place balloon in bounds
         graphicsWindowWidth = Microsoft.SmallBasic.Library.GraphicsWindow.Width;
         // GetRandomNumber(n) returns an integer from 1 to n. For example, a width of 640 gives an
-        // X from 1 to 210, which can start the balloon right of the bound the loop turns it back
-        // from.
+        // X from 1 to 210.
         balloonX = Microsoft.SmallBasic.Library.Math.GetRandomNumber(graphicsWindowWidth / (Microsoft.SmallBasic.Library.Primitive)4d + windowPadding);
         graphicsWindowHeight = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
         // This keeps Y inside the padding on both sides. For example, a height of 480 gives 1 to

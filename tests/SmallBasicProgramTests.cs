@@ -47,6 +47,18 @@ public sealed class SmallBasicProgramTests {
         }
         double turnedX = Number("balloonDeltaX");
         double turnedY = Number("balloonDeltaY");
+
+        // In the middle of a 640 wide window neither edge holds X, so it turns right at times.
+        double middleX = 0d;
+        for (int i = 0; i < 100 && middleX != 2d; i++) {
+            Set("balloonDeltaX", 0d);
+            Set("balloonX", 320d);
+            Set("currentStep", 50d);
+            while (Number("balloonDeltaX") == 0d) {
+                System.Threading.Thread.Sleep(1);
+            }
+            middleX = Number("balloonDeltaX");
+        }
         Set("gameWon", "True");
         Xunit.Assert.True(thread.Join(5000));
         Xunit.Assert.NotEqual(0d, movedX);
@@ -55,6 +67,7 @@ public sealed class SmallBasicProgramTests {
         Xunit.Assert.Equal(0d, movedY % 2d);
         Xunit.Assert.Equal(2d, turnedX);
         Xunit.Assert.Equal(-2d, turnedY);
+        Xunit.Assert.Equal(2d, middleX);
     }
 
     [Xunit.Fact]
