@@ -13,6 +13,18 @@ public sealed class SmallBasicProgramTests {
         return double.Parse(Field(name).GetValue(null).ToString(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
+    // Puts the balloon at x, y, asks the running loop for a new direction and waits until it has
+    // picked one on both axes.
+    private static void Turn(double x, double y) {
+        Set("balloonDeltaX", 0d);
+        Set("balloonX", x);
+        Set("balloonY", y);
+        Set("currentStep", 50d);
+        while (Number("balloonDeltaX") == 0d) {
+            System.Threading.Thread.Sleep(1);
+        }
+    }
+
     [Xunit.Fact]
     public void CreateBalloonPlacesItInBounds() {
         Set("windowPadding", 50d);
@@ -40,23 +52,14 @@ public sealed class SmallBasicProgramTests {
         double movedY = Number("balloonY") - placedY;
 
         // Past the left and bottom edges, the next new direction heads back in on both axes.
-        Set("balloonX", -1000d);
-        Set("balloonY", 10000d);
-        while (Number("currentStep") != 0d) {
-            System.Threading.Thread.Sleep(1);
-        }
+        Turn(-1000d, 10000d);
         double turnedX = Number("balloonDeltaX");
         double turnedY = Number("balloonDeltaY");
 
         // In the middle of a 640 wide window neither edge holds X, so it turns right at times.
         double middleX = 0d;
         for (int i = 0; i < 100 && middleX != 2d; i++) {
-            Set("balloonDeltaX", 0d);
-            Set("balloonX", 320d);
-            Set("currentStep", 50d);
-            while (Number("balloonDeltaX") == 0d) {
-                System.Threading.Thread.Sleep(1);
-            }
+            Turn(320d, 240d);
             middleX = Number("balloonDeltaX");
         }
         Set("gameWon", "True");
