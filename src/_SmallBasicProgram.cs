@@ -85,11 +85,11 @@ internal sealed class _SmallBasicProgram {
         graphicsWindowWidth = Microsoft.SmallBasic.Library.GraphicsWindow.Width;
         // GetRandomNumber(n) returns an integer from 1 to n. For example, a width of 640 gives an
         // X from 1 to 210.
-        balloonX = Microsoft.SmallBasic.Library.Math.GetRandomNumber(graphicsWindowWidth / (Microsoft.SmallBasic.Library.Primitive)4d + windowPadding);
+        balloonX = Microsoft.SmallBasic.Library.Math.GetRandomNumber(graphicsWindowWidth / 4d + windowPadding);
         graphicsWindowHeight = Microsoft.SmallBasic.Library.GraphicsWindow.Height;
         // This keeps Y inside the padding on both sides. For example, a height of 480 gives 1 to
         // 380, plus 50, which is 51 to 430.
-        balloonY = Microsoft.SmallBasic.Library.Math.GetRandomNumber(graphicsWindowHeight - windowPadding * (Microsoft.SmallBasic.Library.Primitive)2d) + windowPadding;
+        balloonY = Microsoft.SmallBasic.Library.Math.GetRandomNumber(graphicsWindowHeight - windowPadding * 2d) + windowPadding;
         Microsoft.SmallBasic.Library.Shapes.Move(balloon, balloonX, balloonY);
     }
     internal static void getRandSign() {
@@ -104,12 +104,12 @@ internal sealed class _SmallBasicProgram {
     internal static void frameRate() {
         // The frame budget is 1000 / 60 ≈ 16.67 ms. The delay is that budget minus the time
         // elapsed since start. For example, 5 ms elapsed gives a delay of about 11.67 ms.
-        delay = (Microsoft.SmallBasic.Library.Primitive)1000d / (Microsoft.SmallBasic.Library.Primitive)60d - (Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds - start);
+        delay = 1000d / 60d - (Microsoft.SmallBasic.Library.Clock.ElapsedMilliseconds - start);
         // A zero or negative delay means the frame ran late. It is reported instead of slept.
-        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((delay > (Microsoft.SmallBasic.Library.Primitive)0d))) {
+        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(delay > 0d)) {
             Microsoft.SmallBasic.Library.Program.Delay(delay);
         } else {
-            Microsoft.SmallBasic.Library.TextWindow.WriteLine((Microsoft.SmallBasic.Library.Primitive)"delay = " + delay);
+            Microsoft.SmallBasic.Library.TextWindow.WriteLine("delay = " + delay);
         }
     }
     public _SmallBasicProgram() {
